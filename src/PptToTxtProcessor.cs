@@ -10,15 +10,27 @@ namespace NOfficeTxtFileLib
         }
 
         /// <summary>
-        /// The try body is empty, so powerpoint stays null, Quit is never reached and the result is
-        /// always empty.
+        /// Opens the file read-only in PowerPoint and joins the text of every shape, slide by slide;
+        /// any failure gives an empty string.
         /// </summary>
         public override string toText()
         {
             Application powerpoint = null;
             try
             {
-
+                powerpoint = new Application();
+                var presentation = powerpoint.Presentations.Open(m_Path, (int)MsoTriState.msoTrue, (int)MsoTriState.msoFalse, (int)MsoTriState.msoFalse);
+                string text = "";
+                foreach (Slide slide in presentation.Slides)
+                {
+                    foreach (Shape shape in slide.Shapes)
+                    {
+                        if (shape.HasTextFrame == (int)MsoTriState.msoTrue)
+                            text += shape.TextFrame.TextRange.Text;
+                    }
+                }
+                presentation.Close();
+                return text;
             }
             catch (Exception)
             {

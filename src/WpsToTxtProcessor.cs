@@ -9,13 +9,13 @@ namespace NOfficeTxtFileLib
         }
 
         /// <summary>
-        /// The try and finally blocks are empty, so this always returns the base empty string.
+        /// WPS Writer documents are Word 97-2003 files, so the text is what DocToTxtProcessor reads.
         /// </summary>
         public override string toText()
         {
             try
             {
-
+                return new DocToTxtProcessor(m_Path).toText();
             }
             catch (Exception)
             {
