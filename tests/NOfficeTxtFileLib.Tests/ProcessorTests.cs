@@ -69,6 +69,7 @@ namespace NOfficeTxtFileLib.Tests
             // Compound files that lack the stream each reader wants.
             Assert.Equal("", new DocToTxtProcessor(Data("deck.ppt")).toText());
             Assert.Equal("", new PptToTxtProcessor(Data("report.doc")).toText());
+            File.Delete(plain);
         }
     }
 }
