@@ -30,28 +30,29 @@ namespace Microsoft.Office.Interop.PowerPoint
                 new POIFSFileSystem(file).CreateDocumentInputStream("PowerPoint Document").CopyTo(data);
             }
             var presentation = new Presentation();
-            byte[] d = data.ToArray();
-            for (int pos = 0; pos + 8 <= d.Length; pos += 8 + BitConverter.ToInt32(d, pos + 4))
-            {
-                if (BitConverter.ToUInt16(d, pos + 2) == 0x03EE)
-                {
-                    var slide = new Slide();
-                    ReadShapes(d, pos + 8, pos + 8 + BitConverter.ToInt32(d, pos + 4), slide);
-                    presentation.Slides.Add(slide);
-                }
-            }
+            ReadRecords(data.ToArray(), 0, (int)data.Length, presentation, null);
             return presentation;
         }
 
-        private static void ReadShapes(byte[] d, int pos, int end, Slide slide)
+        /// <summary>
+        /// Each Slide container (0x03EE) becomes a slide, and each text atom inside it one of its
+        /// shapes; text outside slides (master, notes) is passed over.
+        /// </summary>
+        private static void ReadRecords(byte[] d, int pos, int end, Presentation presentation, Slide slide)
         {
             for (int len; pos + 8 <= end; pos += 8 + len)
             {
                 int type = BitConverter.ToUInt16(d, pos + 2);
                 len = BitConverter.ToInt32(d, pos + 4);
-                if ((d[pos] & 0x0F) == 0x0F)
-                    ReadShapes(d, pos + 8, pos + 8 + len, slide);
-                else if (type == 0x0FA0 || type == 0x0FA8)
+                if (type == 0x03EE)
+                {
+                    var inner = new Slide();
+                    presentation.Slides.Add(inner);
+                    ReadRecords(d, pos + 8, pos + 8 + len, presentation, inner);
+                }
+                else if ((d[pos] & 0x0F) == 0x0F)
+                    ReadRecords(d, pos + 8, pos + 8 + len, presentation, slide);
+                else if (slide != null && (type == 0x0FA0 || type == 0x0FA8))
                 {
                     string text = type == 0x0FA0 ? Encoding.Unicode.GetString(d, pos + 8, len)
                         : CodePagesEncodingProvider.Instance.GetEncoding(1252).GetString(d, pos + 8, len);
