@@ -25,13 +25,14 @@ namespace NOfficeTxtFileLib
                 {
                     var sb = new StringBuilder();
                     var range = doc.GetRange();
-                    // Paragraph text comes first, then table cell text is appended after all
+                    // Text outside tables comes first, then table cell text is appended after all
                     // paragraphs, so cell text ends up in a separate block from where the table
                     // sits in the body.
                     for (int i = 0; i < range.NumParagraphs; i++)
                     {
                         var p = range.GetParagraph(i);
-                        sb.Append(p.Text);
+                        if (!p.IsInTable())
+                            sb.Append(p.Text);
                     }
                     var it = new TableIterator(range);
                     while (it.HasNext())

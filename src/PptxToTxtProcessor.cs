@@ -21,7 +21,8 @@ namespace NOfficeTxtFileLib
         public override string toText()
         {
             string text = "";
-            using (var a = PresentationDocument.Open(File.Open(m_Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), false))
+            using (var stream = File.Open(m_Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var a = PresentationDocument.Open(stream, false))
             {
                 PresentationPart presentationPart = a.PresentationPart;
                 if (presentationPart != null && presentationPart.Presentation != null)

@@ -23,6 +23,11 @@ namespace NPOI.HWPF.UserModel
         internal bool m_InTable, m_RowEnd;
 
         public string Text { get; internal set; }
+
+        public bool IsInTable()
+        {
+            return m_InTable;
+        }
     }
 
     public class TableCell

@@ -14,9 +14,8 @@ namespace NOfficeTxtFileLib.Tests
         [Fact]
         public void DocGivesParagraphsThenTableCells()
         {
-            // The empty cell stays a cell; the row end marks are no cells.
-            Assert.Equal("Quarterly report\rRevenue grew in every region.\rNorth\a120\a\aSouth\a\a\aEnd of report\r"
-                + "North\a120\aSouth\a\a", new DocToTxtProcessor(Data("report.doc")).toText());
+            // The table's text comes once, as cells; the empty cell stays a cell, the row end marks are no cells.
+            Assert.Equal("Quarterly report\rRevenue grew in every region.\rEnd of report\rNorth\a120\aSouth\a\a", new DocToTxtProcessor(Data("report.doc")).toText());
         }
 
         [Fact]
