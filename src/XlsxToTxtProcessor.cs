@@ -17,12 +17,12 @@ namespace NOfficeTxtFileLib
             {
                 // WorkbookFactory picks the workbook format from the stream content, so this path
                 // accepts both .xls and .xlsx files.
-                var workBoob = WorkbookFactory.Create(File.Open(m_Path, System.IO.FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                var sheetCount = workBoob.NumberOfSheets;
+                var workbook = WorkbookFactory.Create(File.Open(m_Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+                var sheetCount = workbook.NumberOfSheets;
 
                 for (int i = 0; i < sheetCount; i++)
                 {
-                    ISheet sheet = workBoob.GetSheetAt(i);
+                    ISheet sheet = workbook.GetSheetAt(i);
                     // Enumerating the sheet yields only rows that exist, so blank rows are
                     // skipped.
                     foreach (IRow row in sheet)
