@@ -22,9 +22,9 @@ namespace NOfficeTxtFileLib
         {
             string text = "";
             using (var stream = File.Open(m_Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (var a = PresentationDocument.Open(stream, false))
+            using (var document = PresentationDocument.Open(stream, false))
             {
-                PresentationPart presentationPart = a.PresentationPart;
+                PresentationPart presentationPart = document.PresentationPart;
                 if (presentationPart != null && presentationPart.Presentation != null)
                 {
                     var presentation = presentationPart.Presentation;
