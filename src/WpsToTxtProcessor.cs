@@ -20,10 +20,6 @@ namespace NOfficeTxtFileLib
             catch (Exception)
             {
             }
-            finally
-            {
-
-            }
             return base.toText();
         }
     }
